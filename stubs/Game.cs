@@ -49,9 +49,7 @@ namespace Verse
 
     public enum GameFont
     {
-        Tiny,
-        Small,
-        Medium
+        Tiny
     }
 
     public static class GenMapUI
