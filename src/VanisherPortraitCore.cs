@@ -37,8 +37,7 @@ namespace PawnNameVanisherPortrait
                 // [CORE LOGIC ONLY]
                 
                 // 1. Enter Portrait Zone (Set Flag)
-                Type type = typeof(ColonistBarColonistDrawer);
-                var method = AccessTools.Method(type, "DrawColonist");
+                var method = AccessTools.Method(typeof(ColonistBarColonistDrawer), "DrawColonist");
                 // If this lookup returns null, the flag is never raised, so the label prefix lets
                 // every name through.
                 if (method != null)
