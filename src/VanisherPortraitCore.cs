@@ -23,7 +23,7 @@ namespace PawnNameVanisherPortrait
     public static class VanisherPortraitCore
     {
         // ====================================================================
-        // [STATE] Track when we are drawing the Portrait (Left Column)
+        // Track when we are drawing the Portrait (Left Column)
         // ====================================================================
         public static bool IsDrawingColonistBar = false;
 
@@ -34,8 +34,6 @@ namespace PawnNameVanisherPortrait
 
             try
             {
-                // [CORE LOGIC ONLY]
-                
                 // 1. Enter Portrait Zone (Set Flag)
                 var method = AccessTools.Method(typeof(ColonistBarColonistDrawer), "DrawColonist");
                 // If this lookup returns null, the flag is never raised, so the label prefix lets
@@ -72,13 +70,13 @@ namespace PawnNameVanisherPortrait
         }
 
         // ====================================================================
-        // [SURGICAL ZONE] Flag Management
+        // Flag Management
         // ====================================================================
         private static void Prefix_DrawColonist() => IsDrawingColonistBar = true;
         private static void Postfix_DrawColonist() => IsDrawingColonistBar = false;
 
         // ====================================================================
-        // [CORE LOGIC] The Silencer
+        // The Silencer
         // ====================================================================
         private static bool Prefix_Mute()
         {
